@@ -384,7 +384,7 @@ namespace SekreterTakipProgrami
                         Values(@FirmaID, @KullaniciAdi, @Sifre, @Adi, @Soyadi, @SMSAdet)";
 
                 dbManager.DataCommand.Parameters.Add("@FirmaID", System.Data.SqlDbType.Int).Value = firmaID;
-                dbManager.DataCommand.Parameters.Add("@KullaniciAdi", System.Data.SqlDbType.VarChar).Value = kullanici.Adi.Trim();
+                dbManager.DataCommand.Parameters.Add("@KullaniciAdi", System.Data.SqlDbType.VarChar).Value = kullanici.KullaniciAdi.Trim();
                 dbManager.DataCommand.Parameters.Add("@Sifre", System.Data.SqlDbType.VarChar).Value = kullanici.Sifre.Trim();
                 dbManager.DataCommand.Parameters.Add("@Adi", System.Data.SqlDbType.VarChar).Value = kullanici.Adi.Trim();
                 dbManager.DataCommand.Parameters.Add("@Soyadi", System.Data.SqlDbType.VarChar).Value = kullanici.Soyadi.Trim();
@@ -406,7 +406,7 @@ namespace SekreterTakipProgrami
                         Values(@FirmaID, @KullaniciAdi, @Sifre, @Adi, @Soyadi, @SMSAdet)";
 
                 dbManager.DataCommand.Parameters.Add("@FirmaID", System.Data.SqlDbType.Int).Value = firmaID;
-                dbManager.DataCommand.Parameters.Add("@KullaniciAdi", System.Data.SqlDbType.VarChar).Value = kullanici.Adi.Trim();
+                dbManager.DataCommand.Parameters.Add("@KullaniciAdi", System.Data.SqlDbType.VarChar).Value = kullanici.KullaniciAdi.Trim();
                 dbManager.DataCommand.Parameters.Add("@Sifre", System.Data.SqlDbType.VarChar).Value = kullanici.Sifre.Trim();
                 dbManager.DataCommand.Parameters.Add("@Adi", System.Data.SqlDbType.VarChar).Value = kullanici.Adi.Trim();
                 dbManager.DataCommand.Parameters.Add("@Soyadi", System.Data.SqlDbType.VarChar).Value = kullanici.Soyadi.Trim();
@@ -433,7 +433,7 @@ namespace SekreterTakipProgrami
             string query = @"Update tblKullanici set KullaniciAdi=@KullaniciAdi, Sifre=@Sifre, Adi=@Adi, Soyadi=@Soyadi, SMSAdet=@SMSAdet
                            Where KullaniciID=@KullaniciID";
 
-            dbManager.DataCommand.Parameters.Add("@KullaniciAdi", SqlDbType.VarChar).Value = kullanici.Adi.Trim();
+            dbManager.DataCommand.Parameters.Add("@KullaniciAdi", SqlDbType.VarChar).Value = kullanici.KullaniciAdi.Trim();
             dbManager.DataCommand.Parameters.Add("@Sifre", SqlDbType.VarChar).Value = kullanici.Sifre.Trim();
             dbManager.DataCommand.Parameters.Add("@Adi", SqlDbType.VarChar).Value = kullanici.Adi.Trim();
             dbManager.DataCommand.Parameters.Add("@Soyadi", SqlDbType.VarChar).Value = kullanici.Soyadi.Trim();

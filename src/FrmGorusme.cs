@@ -78,6 +78,9 @@ namespace SekreterTakipProgrami
         private RepositoryItemMemoEdit repositoryItemMemoEdit6;
         private RepositoryItemMemoEdit repositoryItemMemoEdit7;
         private GridColumn colGorusmeciID;
+        private ContextMenuStrip contextMenuStrip1;
+        private ToolStripMenuItem guncelleToolStripMenuItem;
+        private ToolStripMenuItem silToolStripMenuItem;
         private IContainer components = null;
 
         public FrmGorusme()
@@ -340,6 +343,21 @@ namespace SekreterTakipProgrami
             }
         }
 
+        private void silToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (this.gridView1.GetFocusedDataRow() != null)
+            {
+                if (Depo.SilGorusme(Convert.ToInt32(this.gridView1.GetFocusedRowCellValue(this.colGorusmeID)), true) > 0)
+                {
+                    this.GetVeri();
+                }
+                else
+                {
+                    Veriler.HataOlustu();
+                }
+            }
+        }
+
         private void BilgileriGetir(int id)
         {
             DataTable gorusme = Depo.GetGorusme(id);
@@ -489,6 +507,9 @@ namespace SekreterTakipProgrami
             this.repositoryItemCmbGorusmeTur = new RepositoryItemComboBox();
             this.repositoryItemLookUpIsTur = new RepositoryItemLookUpEdit();
             this.repositoryItemCmbSonuc = new RepositoryItemComboBox();
+            this.contextMenuStrip1 = new ContextMenuStrip();
+            this.guncelleToolStripMenuItem = new ToolStripMenuItem();
+            this.silToolStripMenuItem = new ToolStripMenuItem();
             ((ISupportInitialize) this.panelControl1).BeginInit();
             this.panelControl1.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -762,6 +783,7 @@ namespace SekreterTakipProgrami
             this.label1.Size = new Size(0x2a, 13);
             this.label1.TabIndex = 0;
             this.label1.Text = "Müşteri";
+            this.gridControl1.ContextMenuStrip = this.contextMenuStrip1;
             this.gridControl1.Dock = DockStyle.Fill;
             this.gridControl1.Location = new Point(0, 160);
             this.gridControl1.MainView = this.gridView1;
@@ -912,6 +934,15 @@ namespace SekreterTakipProgrami
             EditorButton[] buttons25 = new EditorButton[] { new EditorButton(ButtonPredefines.Combo) };
             buttons24.AddRange(buttons25);
             this.repositoryItemCmbSonuc.Name = "repositoryItemCmbSonuc";
+            ToolStripItem[] menuItems = new ToolStripItem[] { this.guncelleToolStripMenuItem, this.silToolStripMenuItem };
+            this.contextMenuStrip1.Items.AddRange(menuItems);
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.guncelleToolStripMenuItem.Name = "guncelleToolStripMenuItem";
+            this.guncelleToolStripMenuItem.Text = "Güncelle";
+            this.guncelleToolStripMenuItem.Click += new EventHandler(this.guncelleToolStripMenuItem_Click);
+            this.silToolStripMenuItem.Name = "silToolStripMenuItem";
+            this.silToolStripMenuItem.Text = "Sil";
+            this.silToolStripMenuItem.Click += new EventHandler(this.silToolStripMenuItem_Click);
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(0x422, 410);
