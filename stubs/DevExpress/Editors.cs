@@ -343,7 +343,7 @@ namespace DevExpress.XtraEditors
     {
         readonly DateTimePicker box = new DateTimePicker { ShowCheckBox = true, Checked = false };
         readonly bool time;
-        object val;
+        object val, last;
         bool busy;
 
         internal PickerEdit(bool time)
@@ -352,12 +352,23 @@ namespace DevExpress.XtraEditors
             box.Format = time ? DateTimePickerFormat.Custom : DateTimePickerFormat.Short;
             box.CustomFormat = "HH:mm";
             box.ShowUpDown = time;
-            box.ValueChanged += (s, e) => { if (!busy) RaiseEditValueChanged(); };
+            // Mono's picker raises no ValueChanged when its check box is clicked.
+            box.ValueChanged += (s, e) => Check();
+            box.MouseUp += (s, e) => Check();
+            box.KeyUp += (s, e) => Check();
         }
 
         protected override Control Inner => box;
 
         DateTime Clamp(DateTime d) => d < box.MinDate ? box.MinDate : d > box.MaxDate ? box.MaxDate : d;
+
+        void Check()
+        {
+            var v = EditValue;
+            if (busy || Same(v, last)) return;
+            last = v;
+            RaiseEditValueChanged();
+        }
 
         public override object EditValue
         {
@@ -369,7 +380,6 @@ namespace DevExpress.XtraEditors
             }
             set
             {
-                var old = EditValue;
                 if (value is DBNull || value is string s && s.Trim() == "") value = null;
                 else if (value is string str)
                     value = time && TimeSpan.TryParse(str, out var t) ? DateTime.Today + t : DateTime.Parse(str);
@@ -382,7 +392,7 @@ namespace DevExpress.XtraEditors
                     box.Checked = val != null;
                 }
                 finally { busy = false; }
-                if (!Same(old, EditValue)) RaiseEditValueChanged();
+                Check();
             }
         }
     }
