@@ -48,9 +48,20 @@ namespace SekreterTakipProgrami.Tests
             Assert.True(Depo.Giris(1, "sekreter", "1234"));
         }
 
+        /// <summary>A private member of the form's class or of the class it derives from.</summary>
+        private static TUye Uye<TUye>(object form, Func<Type, TUye> bul) where TUye : class
+        {
+            for (Type tip = form.GetType(); ; tip = tip.BaseType)
+            {
+                TUye uye = bul(tip);
+                if (uye != null)
+                    return uye;
+            }
+        }
+
         public static T Alan<T>(object form, string ad)
         {
-            return (T)form.GetType().GetField(ad, Gizli).GetValue(form);
+            return (T)Uye(form, t => t.GetField(ad, Gizli)).GetValue(form);
         }
 
         public static T Ac<T>(T form) where T : Form
@@ -83,7 +94,7 @@ namespace SekreterTakipProgrami.Tests
             timer.Start();
             try
             {
-                form.GetType().GetMethod(handler, Gizli).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
+                Uye(form, t => t.GetMethod(handler, Gizli)).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
             }
             finally
             {

@@ -19,10 +19,10 @@ namespace SekreterTakipProgrami.Tests
             return tablo.Select("Adi='" + adi + "'");
         }
 
-        private static void EkleGuncelleSil(Form form, string idAlani, System.Func<bool, DataTable> liste)
+        private static void EkleGuncelleSil(Form form, string idAlani, string bos, System.Func<bool, DataTable> liste)
         {
             Ekran.Calistir(form, "btnKaydet_Click");
-            Assert.NotEqual("", Ekran.Alan<TextEdit>(form, "txtAdi").ErrorText);
+            Assert.Equal(bos, Ekran.Alan<TextEdit>(form, "txtAdi").ErrorText);
 
             Ekran.Alan<TextEdit>(form, "txtAdi").Text = "Birinci";
             Assert.Equal(new[] { "İşlem Tamamlandı" }, Ekran.Calistir(form, "btnKaydet_Click"));
@@ -46,13 +46,13 @@ namespace SekreterTakipProgrami.Tests
         [Fact]
         public void JobTypeIsAddedRenamedAndDeleted()
         {
-            EkleGuncelleSil(Ekran.Ac(new FrmIsTuru()), "IsTurID", Depo.GetIsTurleri);
+            EkleGuncelleSil(Ekran.Ac(new FrmIsTuru()), "IsTurID", "İş Türü Adı Girin", Depo.GetIsTurleri);
         }
 
         [Fact]
         public void GroupIsAddedRenamedAndDeleted()
         {
-            EkleGuncelleSil(Ekran.Ac(new FrmGrup()), "GrupID", Depo.GetGrup);
+            EkleGuncelleSil(Ekran.Ac(new FrmGrup()), "GrupID", "Grup Adı Girin", Depo.GetGrup);
         }
     }
 }
