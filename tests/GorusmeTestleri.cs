@@ -92,6 +92,34 @@ namespace SekreterTakipProgrami.Tests
         }
 
         [Fact]
+        public void CallsAreFilteredByRecordDateAndReportedWithTheirCount()
+        {
+            int musteriID = MusteriEkle("Rapor Müşterisi", "05551110004");
+            Depo.GorusmeEkle(new Gorusme { MusteriID = musteriID, IsTurID = IsTurEkle("Rapor İşi"), GorusmeTur = "Telefon", Referans = "", RandevuNot = "", Sonuc = "İptal", Aciklama = "" });
+            FrmGorusme form = Ekran.Ac(new FrmGorusme());
+            GridControl grid = Ekran.Alan<GridControl>(form, "gridControl1");
+            Ekran.Alan<DateEdit>(form, "dtBaslangicTar").EditValue = DateTime.Today.AddDays(1);
+            Ekran.Alan<DateEdit>(form, "dtBitisTar").EditValue = DateTime.Today.AddDays(2);
+            Ekran.Calistir(form, "btnFiltrele_Click");
+            Assert.Empty(((DataTable)grid.DataSource).Rows);
+
+            Ekran.Alan<DateEdit>(form, "dtBaslangicTar").EditValue = DateTime.Today;
+            Ekran.Alan<DateEdit>(form, "dtBitisTar").EditValue = DateTime.Today.AddDays(1);
+            Ekran.Calistir(form, "btnFiltrele_Click");
+            int adet = Depo.GetGorusme(0).Rows.Count;
+            Assert.Equal(adet, ((DataTable)grid.DataSource).Rows.Count);
+
+            Ekran.Calistir(form, "btnRaporla_Click");
+            Form onizleme = Application.OpenForms.Cast<Form>().Last(f => f.Text == "Baskı Önizleme");
+            string sayfa = (string)onizleme.Controls[0].Controls[0].Tag;
+            Assert.Contains("Rapor Müşterisi", sayfa);
+            Assert.Contains("Sayfa 1 - 1", sayfa);
+            Assert.Contains("Kayıt Sayısı: " + adet, sayfa);
+            onizleme.Close();
+            form.Close();
+        }
+
+        [Fact]
         public void LookUpButtonsOpenTheAddFormsInsideFrmAnaAndReload()
         {
             FrmAna ana = Ekran.Ac(new FrmAna());
