@@ -95,6 +95,7 @@ namespace SekreterTakipProgrami
                 Veriler.HataOlustu();
             }
             this.kullaniciID = 0;
+            this.cmbFirma.Enabled = true;
             this.Text = "Kullanıcı Ekle";
         }
 
@@ -110,6 +111,8 @@ namespace SekreterTakipProgrami
                 this.txtAdi.Text = row["Adi"].ToString();
                 this.txtSoyadi.Text = row["Soyadi"].ToString();
                 this.numSMSAdet.Value = Convert.ToInt32(row["SMSAdet"]);
+                // GuncelleKullanici keeps the user's company, so it can't be changed here.
+                this.cmbFirma.Enabled = false;
                 this.Text = "Kullanıcı Güncelle";
             }
         }

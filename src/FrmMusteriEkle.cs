@@ -56,7 +56,7 @@ namespace SekreterTakipProgrami
                 this.txtAdi.ErrorText = "Müşteri Adı Girin";
                 return;
             }
-            if (this.musteriID == 0 && Depo.VarMiMusteriGSM(this.txtGSM.Text.Trim()))
+            if (this.musteriID == 0 && this.txtGSM.Text.Trim() != "" && Depo.VarMiMusteriGSM(this.txtGSM.Text.Trim()))
             {
                 MessageBox.Show("Bu GSM numarası başka bir müşteride kayıtlı!");
                 return;

@@ -20,7 +20,7 @@ namespace SekreterTakipProgrami.Tests
         [Fact]
         public void SeededUserLogsIn()
         {
-            FrmGiris giris = Giris(1, "sekreter", "1234");
+            FrmGiris giris = Giris(1, "SEKRETER", "1234");
             Assert.Empty(Ekran.Calistir(giris, "btnGiris_Click"));
             Assert.Equal(DialogResult.OK, giris.DialogResult);
             Assert.Equal(1, Veriler.FirmaID);

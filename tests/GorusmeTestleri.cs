@@ -120,6 +120,33 @@ namespace SekreterTakipProgrami.Tests
         }
 
         [Fact]
+        public void AutoFilterRowShowsPrintsAndCountsOnlyTheMatchingCalls()
+        {
+            int isTurID = IsTurEkle("Süzme İşi");
+            foreach (string adi in new[] { "Zerrin Süzgeç", "Zeki Başka" })
+                Depo.GorusmeEkle(new Gorusme { MusteriID = MusteriEkle(adi, ""), IsTurID = isTurID, GorusmeTur = "Telefon", Referans = "", RandevuNot = "", Sonuc = "İptal", Aciklama = "" });
+            FrmGorusme form = Ekran.Ac(new FrmGorusme());
+            GridControl grid = Ekran.Alan<GridControl>(form, "gridControl1");
+            grid.Controls.OfType<Panel>().Single().Controls["Musteri"].Text = "zerrin s";
+            Assert.Equal("Görüşme Sayısı: 1", grid.Controls.OfType<Label>().Single().Text);
+            DataGridView tablo = grid.Controls.OfType<DataGridView>().Single();
+            Assert.Equal(new[] { "Zerrin Süzgeç" }, tablo.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => ((DataRowView)r.DataBoundItem)["Musteri"]));
+
+            Ekran.Alan<DateEdit>(form, "dtBaslangicTar").EditValue = DateTime.Today;
+            Ekran.Alan<DateEdit>(form, "dtBitisTar").EditValue = DateTime.Today.AddDays(1);
+            Ekran.Calistir(form, "btnFiltrele_Click");
+            Assert.Equal("Görüşme Sayısı: 1", grid.Controls.OfType<Label>().Single().Text);
+            Ekran.Calistir(form, "btnRaporla_Click");
+            Form onizleme = Application.OpenForms.Cast<Form>().Last(f => f.Text == "Baskı Önizleme");
+            string sayfa = (string)onizleme.Controls[0].Controls[0].Tag;
+            Assert.Contains("Zerrin Süzgeç", sayfa);
+            Assert.DoesNotContain("Zeki Başka", sayfa);
+            Assert.Contains("Kayıt Sayısı: " + ((DataTable)grid.DataSource).Rows.Count, sayfa);
+            onizleme.Close();
+            form.Close();
+        }
+
+        [Fact]
         public void LookUpButtonsOpenTheAddFormsInsideFrmAnaAndReload()
         {
             FrmAna ana = Ekran.Ac(new FrmAna());

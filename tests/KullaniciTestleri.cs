@@ -33,21 +33,23 @@ namespace SekreterTakipProgrami.Tests
         public void UserWithANewCompanyLogsInWithTheirUserNameAndIsUpdated()
         {
             FrmKullanici form = Ekran.Ac(new FrmKullanici());
-            Doldur(form, "Yeni Şirket", "mehmet", "gizli", "Mehmet");
+            Doldur(form, "Yeni Şirket", "mehmet", "gizli", "Ali");
             Assert.Equal(new[] { "İşlem Tamamlandı" }, Ekran.Calistir(form, "btnKaydet_Click"));
             int firmaID = FirmaID("Yeni Şirket");
-            Assert.False(Depo.Giris(firmaID, "Mehmet", "gizli"));
+            Assert.False(Depo.Giris(firmaID, "Ali", "gizli"));
             Assert.True(Depo.Giris(firmaID, "mehmet", "gizli"));
             Assert.Equal(25, Depo.GetBakiye());
 
             Ekran.Odakla(form, "KullaniciAdi", "mehmet");
             Ekran.Calistir(form, "guncelleToolStripMenuItem_Click");
             Assert.Equal("Yeni Şirket", Ekran.Alan<ComboBoxEdit>(form, "cmbFirma").Text);
+            Assert.False(Ekran.Alan<ComboBoxEdit>(form, "cmbFirma").Enabled);
             Ekran.Alan<TextEdit>(form, "txtKullaniciAdi").Text = "mehmet2";
             Ekran.Alan<TextEdit>(form, "txtSifre").Text = "yeni";
             Assert.Equal(new[] { "İşlem Tamamlandı" }, Ekran.Calistir(form, "btnKaydet_Click"));
             Assert.False(Depo.Giris(firmaID, "mehmet", "gizli"));
             Assert.True(Depo.Giris(firmaID, "mehmet2", "yeni"));
+            Assert.True(Ekran.Alan<ComboBoxEdit>(form, "cmbFirma").Enabled);
             form.Close();
         }
 
@@ -56,7 +58,7 @@ namespace SekreterTakipProgrami.Tests
         {
             FrmKullanici form = Ekran.Ac(new FrmKullanici());
             int firmalar = Depo.GetFirma().Rows.Count;
-            Doldur(form, "Merkez Ofis", "zeynep", "1", "Zeynep");
+            Doldur(form, "merkez ofis", "zeynep", "1", "Zeynep");
             Ekran.Calistir(form, "btnKaydet_Click");
             Assert.Equal(firmalar, Depo.GetFirma().Rows.Count);
             Assert.True(Depo.Giris(1, "zeynep", "1"));

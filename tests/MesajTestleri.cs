@@ -64,6 +64,24 @@ namespace SekreterTakipProgrami.Tests
         }
 
         [Fact]
+        public void GroupMemberWithoutGsmIsNeitherSentNorCharged()
+        {
+            Depo.GrupEkle(new Grup { Adi = "Eksik" });
+            int grupID = Depo.GetGrup(true).AsEnumerable().Last().Field<int>("GrupID");
+            GorusmeTestleri.MusteriEkle("Numaralı", "05553330031", grupID);
+            GorusmeTestleri.MusteriEkle("Numarasız", "", grupID);
+            int bakiye = Depo.GetBakiye(), giden = Giden().Length, kayit = Ekran.Sorgu("Select * From tblSMS").Rows.Count;
+            FrmMesajGonder form = Ekran.Ac(new FrmMesajGonder(0, ""));
+            Ekran.Alan<LookUpEdit>(form, "lookUpGrup").EditValue = grupID;
+            Ekran.Alan<MemoEdit>(form, "txtMesaj").Text = "Duyuru";
+            Assert.Equal(new[] { "Hata Oluştu" }, Ekran.Calistir(form, "btnGonder_Click"));
+            Assert.Equal(new[] { "05553330031\tDuyuru" }, Giden().Skip(giden));
+            Assert.Equal(kayit + 1, Ekran.Sorgu("Select * From tblSMS").Rows.Count);
+            Assert.Equal(bakiye - 1, Depo.GetBakiye());
+            form.Close();
+        }
+
+        [Fact]
         public void EmptyMessageNumberOrTooSmallBalanceIsRefused()
         {
             Depo.KullaniciEkle("Merkez Ofis", new Kullanici { KullaniciAdi = "bakiyesiz", Sifre = "1", Adi = "", Soyadi = "", SMSAdet = 0 });

@@ -46,6 +46,13 @@ namespace SekreterTakipProgrami.Tests
         }
 
         [Fact]
+        public void CustomersWithoutGsmAreAllSaved()
+        {
+            foreach (string adi in new[] { "GSM'siz Bir", "GSM'siz İki" })
+                Assert.Equal(new[] { "İşlem Tamamlandı" }, Ekran.Calistir(Doldur(Ekran.Ac(new FrmMusteriEkle(0)), adi, ""), "btnKaydet_Click"));
+        }
+
+        [Fact]
         public void CustomerIsEditedWithItsOwnGsm()
         {
             int id = GorusmeTestleri.MusteriEkle("Eski Ad", "05552220002");

@@ -355,6 +355,8 @@ namespace DevExpress.XtraEditors
             // Mono's picker raises no ValueChanged when its check box is clicked.
             box.ValueChanged += (s, e) => Check();
             box.MouseUp += (s, e) => Check();
+            // Mono's picker doesn't take the focus when a date part is clicked, so typed keys went elsewhere.
+            box.MouseDown += (s, e) => box.Focus();
             box.KeyUp += (s, e) => Check();
         }
 

@@ -40,7 +40,9 @@ namespace DevExpress.XtraGrid
     public class GridColumnSummaryItemCollection : DXCollection<GridSummaryItem> { }
 
     // One DataGridView (Controls[0], Dock Fill) showing DataSource through the main view's columns,
-    // and a footer label at the bottom for the Count summaries.
+    // a footer label at the bottom for the Count summaries, and with ShowAutoFilterRow a text box
+    // above each column: then the grid shows a copy of only the rows whose cell text begins with
+    // what is typed in it.
     public class GridControl : Control, ISupportInitialize
     {
         internal readonly DataGridView Dgv = new DataGridView
@@ -50,6 +52,8 @@ namespace DevExpress.XtraGrid
             AutoGenerateColumns = false, BackgroundColor = System.Drawing.SystemColors.Window
         };
         readonly Label footer = new Label { Dock = DockStyle.Bottom, Height = 20, Visible = false, BorderStyle = BorderStyle.FixedSingle };
+        readonly Panel filter = new Panel { Dock = DockStyle.Top, Height = 22 };
+        readonly Dictionary<string, string> typed = new Dictionary<string, string>();
         BaseView view;
         object data;
         bool init;
@@ -58,6 +62,9 @@ namespace DevExpress.XtraGrid
         {
             Controls.Add(Dgv);
             Controls.Add(footer);
+            Controls.Add(filter);
+            Dgv.ColumnWidthChanged += (s, e) => Place();
+            Dgv.Scroll += (s, e) => Place();
             Dgv.CellFormatting += (s, e) =>
             {
                 if (e.Value is DateTime || e.Value is TimeSpan) { e.Value = Fmt(e.Value); e.FormattingApplied = true; }
@@ -113,14 +120,51 @@ namespace DevExpress.XtraGrid
                 Dgv.ReadOnly = !v.OptionsBehavior.Editable;
                 footer.Visible = v.OptionsView.ShowFooter;
             }
+            filter.Controls.Clear();
+            bool auto = filter.Visible = (view as GridView)?.OptionsView.ShowAutoFilterRow == true;
             foreach (var c in Cols())
+            {
                 Dgv.Columns.Add(new DataGridViewTextBoxColumn
                 {
                     Name = c.FieldName, DataPropertyName = c.FieldName, HeaderText = c.Caption, Width = Math.Max(c.Width, 5)
                 });
-            Dgv.DataSource = data;
+                if (!auto) continue;
+                var box = new TextBox { Name = c.FieldName, Text = typed.TryGetValue(c.FieldName, out var t) ? t : "" };
+                box.TextChanged += (s, e) => { typed[box.Name] = box.Text; Filter(); };
+                filter.Controls.Add(box);
+            }
+            Filter();
+            Place();
+        }
+
+        void Filter()
+        {
+            var boxes = filter.Controls.Cast<Control>().Where(b => b.Text != "").ToList();
+            DataTable copy = boxes.Count == 0 ? null : Data?.Table.Clone();
+            if (copy != null)
+                foreach (DataRowView r in Data)
+                    if (boxes.All(b => Cell(r, b.Name).StartsWith(b.Text, StringComparison.CurrentCultureIgnoreCase)))
+                        copy.ImportRow(r.Row);
+            Dgv.DataSource = copy ?? data;
             UpdateFooter();
         }
+
+        // Each filter box over its column, following the columns' widths and the grid's scrolling.
+        void Place()
+        {
+            int x = 1 - Dgv.HorizontalScrollingOffset;
+            foreach (Control b in filter.Controls)
+            {
+                int w = Dgv.Columns.Contains(b.Name) ? Dgv.Columns[b.Name].Width : 0;
+                b.SetBounds(x, 0, w, filter.Height);
+                x += w;
+            }
+        }
+
+        internal static string Cell(DataRowView r, string field) => r.Row.Table.Columns.Contains(field) ? Fmt(r[field]) : "";
+
+        // The rows that the filter boxes leave shown, in the grid's order.
+        internal DataView Shown => Dgv.DataSource as DataView ?? (Dgv.DataSource as DataTable)?.DefaultView;
 
         internal void Fit()
         {
@@ -130,7 +174,7 @@ namespace DevExpress.XtraGrid
 
         void UpdateFooter()
         {
-            int n = Data?.Count ?? 0;
+            int n = Shown?.Count ?? 0;
             footer.Text = string.Join("    ", Cols().SelectMany(c => c.Summary)
                 .Where(s => s.SummaryType == SummaryItemType.Count).Select(s => string.Format(s.DisplayFormat ?? "{0}", n)));
         }

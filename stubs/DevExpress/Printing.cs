@@ -86,7 +86,7 @@ namespace DevExpress.XtraPrinting
         }
     }
 
-    // Lays the grid's rows out on A4 pages in 1/100 inch (a 100 dpi bitmap per page).
+    // Lays the grid's shown rows out on A4 pages in 1/100 inch (a 100 dpi bitmap per page).
     class Report
     {
         const float L = 50, T = 80;
@@ -109,9 +109,9 @@ namespace DevExpress.XtraPrinting
             caps = cols.Select(c => c.Caption).ToArray();
             var w = cols.Select(c => (float)(g.Dgv.Columns.Contains(c.FieldName) ? g.Dgv.Columns[c.FieldName].Width : c.Width)).ToArray();
             widths = w.Select(x => x * (W - 2 * L) / Math.Max(1, w.Sum())).ToArray();
-            if (g?.Data != null)
-                foreach (DataRowView r in g.Data)
-                    rows.Add(cols.Select(c => r.Row.Table.Columns.Contains(c.FieldName) ? GridControl.Fmt(r[c.FieldName]) : "").ToArray());
+            if (g?.Shown != null)
+                foreach (DataRowView r in g.Shown)
+                    rows.Add(cols.Select(c => GridControl.Cell(r, c.FieldName)).ToArray());
             using (var bmp = NewPage())
             using (var gr = Graphics.FromImage(bmp))
             {

@@ -8,9 +8,11 @@ namespace SmsGateway
 {
     public static class SmsServisi
     {
-        /// <summary>Returns whether the message was handed on.</summary>
+        /// <summary>Returns whether the message was handed on; a blank number is refused.</summary>
         public static bool Gonder(string gsm, string mesaj)
         {
+            if (string.IsNullOrWhiteSpace(gsm))
+                return false;
             try
             {
                 File.AppendAllText(ConfigurationManager.AppSettings["SmsOutbox"], gsm + "\t" + mesaj.Replace("\r", "").Replace("\n", " ") + Environment.NewLine);

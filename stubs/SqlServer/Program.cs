@@ -250,6 +250,7 @@ class Tds
         (R(@"(\[dbo\]|\bdbo)\."), ""),
         (R(@"\bN'"), "'"),
         (R(@"\(\s*max\s*\)"), ""),
+        (R(@"(\bn?varchar\s*(\(\s*\d+\s*\))?)"), "$1 COLLATE NOCASE"), // SQL Server's default collation ignores case
     };
     static readonly Regex Names = new Regex(@"'(?:[^']|'')*'|@\w+");
 
