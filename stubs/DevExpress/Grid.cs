@@ -120,7 +120,7 @@ namespace DevExpress.XtraGrid
                 Dgv.ReadOnly = !v.OptionsBehavior.Editable;
                 footer.Visible = v.OptionsView.ShowFooter;
             }
-            filter.Controls.Clear();
+            while (filter.Controls.Count > 0) filter.Controls[0].Dispose();
             bool auto = filter.Visible = (view as GridView)?.OptionsView.ShowAutoFilterRow == true;
             foreach (var c in Cols())
             {
