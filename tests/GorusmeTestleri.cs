@@ -29,6 +29,12 @@ namespace SekreterTakipProgrami.Tests
             return Depo.GetIsTurleri(true).AsEnumerable().Last(r => r["Adi"].ToString() == adi).Field<int>("IsTurID");
         }
 
+        internal static int GrupEkle(string adi)
+        {
+            Depo.GrupEkle(new Grup { Adi = adi });
+            return Depo.GetGrup(true).AsEnumerable().Last().Field<int>("GrupID");
+        }
+
         private static DataRow[] Gorusmeler(FrmGorusme form, int musteriID)
         {
             return ((DataTable)Ekran.Alan<GridControl>(form, "gridControl1").DataSource).Select("MusteriID=" + musteriID);

@@ -47,8 +47,7 @@ namespace SekreterTakipProgrami.Tests
         [Fact]
         public void MessageToAGroupGoesToEachOfItsCustomersInsteadOfTheNumber()
         {
-            Depo.GrupEkle(new Grup { Adi = "Toplu" });
-            int grupID = Depo.GetGrup(true).AsEnumerable().Last().Field<int>("GrupID");
+            int grupID = GorusmeTestleri.GrupEkle("Toplu");
             GorusmeTestleri.MusteriEkle("Grup Bir", "05553330011", grupID);
             GorusmeTestleri.MusteriEkle("Grup İki", "05553330012", grupID);
             int bakiye = Depo.GetBakiye();
@@ -66,8 +65,7 @@ namespace SekreterTakipProgrami.Tests
         [Fact]
         public void GroupMemberWithoutGsmIsNeitherSentNorCharged()
         {
-            Depo.GrupEkle(new Grup { Adi = "Eksik" });
-            int grupID = Depo.GetGrup(true).AsEnumerable().Last().Field<int>("GrupID");
+            int grupID = GorusmeTestleri.GrupEkle("Eksik");
             GorusmeTestleri.MusteriEkle("Numaralı", "05553330031", grupID);
             GorusmeTestleri.MusteriEkle("Numarasız", "", grupID);
             int bakiye = Depo.GetBakiye(), giden = Giden().Length, kayit = Ekran.Sorgu("Select * From tblSMS").Rows.Count;

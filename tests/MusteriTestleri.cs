@@ -23,8 +23,7 @@ namespace SekreterTakipProgrami.Tests
         [Fact]
         public void CustomerIsAddedAndADuplicateGsmOrEmptyNameIsRefused()
         {
-            Depo.GrupEkle(new Grup { Adi = "VIP" });
-            int grupID = Depo.GetGrup(true).AsEnumerable().Last().Field<int>("GrupID");
+            int grupID = GorusmeTestleri.GrupEkle("VIP");
             FrmMusteriEkle form = Doldur(Ekran.Ac(new FrmMusteriEkle(0)), "Veli Kaya", "05552220001");
             Ekran.Alan<LookUpEdit>(form, "lookUpGrup").EditValue = grupID;
             Ekran.Alan<MemoEdit>(form, "txtAdres").Text = "Ankara";
