@@ -36,7 +36,7 @@ namespace SekreterTakipProgrami
         {
             DbManager dbManager = new DbManager();
 
-            string query = "select * from tblKullanici where FirmaID=@FirmaID and kullaniciAdi=@Adi and sifre=@sifre";
+            string query = "select * from tblKullanici where FirmaID=@FirmaID and kullaniciAdi=@Adi and sifre=@sifre and SilindiMi=0";
 
             dbManager.DataCommand.Parameters.Add("@FirmaID", System.Data.SqlDbType.Int).Value = firmaID;
             dbManager.DataCommand.Parameters.Add("@adi", System.Data.SqlDbType.VarChar).Value = kullanici;
@@ -268,7 +268,7 @@ namespace SekreterTakipProgrami
             string query = @"Select tblMusteri.MusteriID, GorusmeID, tblMusteri.Adi as Musteri, tblMusteri.GSM, GorusmeTur, Referans, tblIsTur.Adi as IsTur, RandevuTar, RandevuSaat, RandevuNot, Sonuc, tblGorusme.Aciklama from tblGorusme
                            INNER JOIN tblMusteri ON tblGorusme.MusteriID=tblMusteri.MusteriID
                            INNER JOIN tblIsTur ON tblGorusme.IsTurID=tblIsTur.IsTurID
-                           Where tblGorusme.KullaniciID=@KullaniciID and RandevuTar >= @RandevuTar";
+                           Where tblGorusme.KullaniciID=@KullaniciID and RandevuTar >= @RandevuTar and tblGorusme.SilindiMi=0";
             dbManager.DataCommand.Parameters.Add("@KullaniciID", System.Data.SqlDbType.Int).Value = Veriler.KullaniciID;
             dbManager.DataCommand.Parameters.Add("@RandevuTar", System.Data.SqlDbType.Date).Value = DateTime.Now.ToShortDateString();
 

@@ -21,6 +21,8 @@ namespace SekreterTakipProgrami
     public class FrmGorusme : Form
     {
         private IslemTipi islemTipi;
+        // The id of the meeting that the grid menu's "Güncelle" loaded.
+        private int gorusmeID;
         private PanelControl panelControl1;
         private GridControl gridControl1;
         private GridView gridView1;
@@ -204,10 +206,9 @@ namespace SekreterTakipProgrami
                 }
                 if (this.islemTipi == IslemTipi.Guncelle)
                 {
-                    // The id is read from the grid row focused at the moment Kaydet is pressed,
-                    // not from the row that BilgileriGetir loaded. If the focus moves in between,
-                    // the update goes to the newly focused row.
-                    gorusme.GorusmeID = Convert.ToInt32(this.gridView1.GetFocusedRowCellValue(this.colGorusmeID));
+                    // The id is the one that BilgileriGetir loaded, so moving the grid's focus
+                    // in between doesn't change which meeting is updated.
+                    gorusme.GorusmeID = this.gorusmeID;
                     if (Depo.GuncelleGorusme(gorusme) > 0)
                     {
                         Veriler.IslemTamamlandi();
@@ -321,11 +322,15 @@ namespace SekreterTakipProgrami
                 // CopyToDataTable throws, and the catch below turns that into an empty grid.
                 data = data.Select("KayitTar >= '" + Convert.ToDateTime(this.dtBaslangicTar.EditValue) + "' and KayitTar <= '" + Convert.ToDateTime(this.dtBitisTar.EditValue) + "'").CopyToDataTable<DataRow>();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure, including a format the expression parser rejects, leaves the grid
-                // empty rather than showing an error.
+                // Any failure leaves the grid empty; one other than finding no rows, such as a
+                // format the expression parser rejects, is also reported.
                 data.Clear();
+                if (!(ex is InvalidOperationException))
+                {
+                    Veriler.HataOlustu();
+                }
             }
             this.gridControl1.DataSource = data;
         }
@@ -337,6 +342,7 @@ namespace SekreterTakipProgrami
             if (this.gridView1.GetFocusedDataRow() != null)
             {
                 int id = Convert.ToInt32(this.gridView1.GetFocusedRowCellValue(this.colGorusmeID));
+                this.gorusmeID = id;
                 this.BilgileriGetir(id);
                 this.islemTipi = IslemTipi.Guncelle;
                 this.Text = "Görüşme Güncelle";
@@ -370,9 +376,9 @@ namespace SekreterTakipProgrami
             this.txtAciklama.Text = gorusme.Rows[0]["Aciklama"].ToString();
             this.txtReferans.Text = gorusme.Rows[0]["Referans"].ToString();
             // The date and time are assigned as strings, and the editors parse them. A null
-            // database value becomes an empty string.
-            this.dateRandevuTar.EditValue = gorusme.Rows[0]["RandevuTar"].ToString();
-            this.timeEdit1.EditValue = gorusme.Rows[0]["RandevuSaat"].ToString();
+            // database value leaves the editor empty (null), so Kaydet asks for it.
+            this.dateRandevuTar.EditValue = gorusme.Rows[0]["RandevuTar"] is DBNull ? null : gorusme.Rows[0]["RandevuTar"].ToString();
+            this.timeEdit1.EditValue = gorusme.Rows[0]["RandevuSaat"] is DBNull ? null : gorusme.Rows[0]["RandevuSaat"].ToString();
             this.txtRandevuNot.Text = gorusme.Rows[0]["RandevuNot"].ToString();
         }
 

@@ -59,6 +59,8 @@ namespace SekreterTakipProgrami.Tests
         {
             int musteriID = MusteriEkle("Görüşme Müşterisi", "05551110001");
             int isTurID = IsTurEkle("Danışmanlık");
+            int digerID = MusteriEkle("Öteki Müşteri", "05551110005");
+            Depo.GorusmeEkle(new Gorusme { MusteriID = digerID, IsTurID = isTurID, GorusmeTur = "Telefon", Referans = "", RandevuNot = "", Sonuc = "İptal", Aciklama = "öteki" });
             FrmGorusme form = Ekran.Ac(new FrmGorusme());
             Ekran.Alan<LookUpEdit>(form, "lookUpMusteri").EditValue = musteriID;
             Ekran.Alan<LookUpEdit>(form, "lookUpIsTur").EditValue = isTurID;
@@ -84,7 +86,9 @@ namespace SekreterTakipProgrami.Tests
             Assert.Equal("ilk görüşme", Ekran.Alan<MemoEdit>(form, "txtAciklama").Text);
             Ekran.Alan<ComboBoxEdit>(form, "cmbSonuc").SelectedIndex = 2;
             Ekran.Alan<MemoEdit>(form, "txtAciklama").Text = "iş bitti";
+            Ekran.Odakla(form, "MusteriID", digerID);
             Assert.Equal(new[] { "İşlem Tamamlandı" }, Ekran.Calistir(form, "btnKaydet_Click"));
+            Assert.Equal("öteki", Gorusmeler(form, digerID).Single()["Aciklama"]);
             satir = Gorusmeler(form, musteriID).Single();
             Assert.Equal("iş bitti", satir["Aciklama"]);
             Assert.Equal(DBNull.Value, satir["RandevuTar"]);

@@ -62,6 +62,9 @@ namespace SekreterTakipProgrami.Tests
             Ekran.Calistir(form, "btnKaydet_Click");
             Assert.Equal(firmalar, Depo.GetFirma().Rows.Count);
             Assert.True(Depo.Giris(1, "zeynep", "1"));
+            Ekran.Odakla(form, "KullaniciAdi", "zeynep");
+            Ekran.Calistir(form, "silToolStripMenuItem_Click");
+            Assert.False(Depo.Giris(1, "zeynep", "1"));
 
             Doldur(form, "", "", "", "");
             Ekran.Calistir(form, "btnKaydet_Click");

@@ -31,7 +31,9 @@ namespace SekreterTakipProgrami.Tests
             Gorusme(bugunku, isTurID, DateTime.Today, 1);
             Gorusme(yarinki, isTurID, DateTime.Today.AddDays(1), 1);
             Gorusme(baskasinin, isTurID, DateTime.Today.AddDays(1), 2);
-            Veriler.KullaniciID = 1;
+            int silinen = GorusmeTestleri.MusteriEkle("Silinen", "05554440005");
+            Gorusme(silinen, isTurID, DateTime.Today.AddDays(1), 1);
+            Depo.SilGorusme(Convert.ToInt32(Depo.GetRandevu().Select("MusteriID=" + silinen)[0]["GorusmeID"]), true);
 
             FrmRandevu form = Ekran.Ac(new FrmRandevu());
             DataTable liste = (DataTable)Ekran.Alan<GridControl>(form, "gridControl1").DataSource;
@@ -39,6 +41,7 @@ namespace SekreterTakipProgrami.Tests
             Assert.Single(liste.Select("MusteriID=" + bugunku));
             Assert.Single(liste.Select("MusteriID=" + yarinki));
             Assert.Empty(liste.Select("MusteriID=" + baskasinin));
+            Assert.Empty(liste.Select("MusteriID=" + silinen));
 
             Ekran.Odakla(form, "MusteriID", yarinki);
             Ekran.Calistir(form, "btnMesajGonder_Click");
