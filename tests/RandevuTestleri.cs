@@ -33,6 +33,7 @@ namespace SekreterTakipProgrami.Tests
             Gorusme(baskasinin, isTurID, DateTime.Today.AddDays(1), 2);
             int silinen = GorusmeTestleri.MusteriEkle("Silinen", "05554440005");
             Gorusme(silinen, isTurID, DateTime.Today.AddDays(1), 1);
+            Veriler.KullaniciID = 1;
             Depo.SilGorusme(Convert.ToInt32(Depo.GetRandevu().Select("MusteriID=" + silinen)[0]["GorusmeID"]), true);
 
             FrmRandevu form = Ekran.Ac(new FrmRandevu());
