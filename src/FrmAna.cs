@@ -85,8 +85,7 @@ namespace SekreterTakipProgrami
             this.kullaniciToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             base.SuspendLayout();
-            ToolStripItem[] items = new ToolStripItem[] { this.gorusmeToolStripMenuItem, this.musteriToolStripMenuItem, this.grupToolStripMenuItem, this.isTuruToolStripMenuItem, this.randevuToolStripMenuItem, this.mesajGonderToolStripMenuItem, this.kullaniciToolStripMenuItem };
-            this.menuStrip1.Items.AddRange(items);
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.gorusmeToolStripMenuItem, this.musteriToolStripMenuItem, this.grupToolStripMenuItem, this.isTuruToolStripMenuItem, this.randevuToolStripMenuItem, this.mesajGonderToolStripMenuItem, this.kullaniciToolStripMenuItem });
             this.menuStrip1.Location = new Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.TabIndex = 0;

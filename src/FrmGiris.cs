@@ -79,9 +79,7 @@ namespace SekreterTakipProgrami
             this.label3.Text = "Şifre";
             this.lookUpFirma.Location = new Point(92, 12);
             this.lookUpFirma.Name = "lookUpFirma";
-            EditorButtonCollection buttons = this.lookUpFirma.Properties.Buttons;
-            EditorButton[] buttons2 = new EditorButton[] { new EditorButton(ButtonPredefines.Combo) };
-            buttons.AddRange(buttons2);
+            this.lookUpFirma.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
             this.lookUpFirma.Properties.NullText = "";
             this.lookUpFirma.Size = new Size(180, 20);
             this.lookUpFirma.TabIndex = 0;

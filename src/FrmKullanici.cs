@@ -241,8 +241,7 @@ namespace SekreterTakipProgrami
             this.gridView1.GridControl = this.gridControl1;
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.Editable = false;
-            ToolStripItem[] items = new ToolStripItem[] { this.guncelleToolStripMenuItem, this.silToolStripMenuItem };
-            this.contextMenuStrip1.Items.AddRange(items);
+            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.guncelleToolStripMenuItem, this.silToolStripMenuItem });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.guncelleToolStripMenuItem.Name = "guncelleToolStripMenuItem";
             this.guncelleToolStripMenuItem.Text = "Güncelle";

@@ -103,8 +103,7 @@ namespace SekreterTakipProgrami
             this.gridView1.GridControl = this.gridControl1;
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.Editable = false;
-            ToolStripItem[] items = new ToolStripItem[] { this.yeniToolStripMenuItem, this.guncelleToolStripMenuItem, this.silToolStripMenuItem };
-            this.contextMenuStrip1.Items.AddRange(items);
+            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.yeniToolStripMenuItem, this.guncelleToolStripMenuItem, this.silToolStripMenuItem });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.yeniToolStripMenuItem.Name = "yeniToolStripMenuItem";
             this.yeniToolStripMenuItem.Text = "Yeni";

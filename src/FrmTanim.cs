@@ -163,10 +163,8 @@ namespace SekreterTakipProgrami
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
             this.gridControl1.TabIndex = 1;
-            BaseView[] views = new BaseView[] { this.gridView1 };
-            this.gridControl1.ViewCollection.AddRange(views);
-            GridColumn[] gridColumns = new GridColumn[] { this.colID, this.colAdi, this.colSilindiMi };
-            this.gridView1.Columns.AddRange(gridColumns);
+            this.gridControl1.ViewCollection.AddRange(new BaseView[] { this.gridView1 });
+            this.gridView1.Columns.AddRange(new GridColumn[] { this.colID, this.colAdi, this.colSilindiMi });
             this.gridView1.GridControl = this.gridControl1;
             this.gridView1.Name = "gridView1";
             this.gridView1.OptionsBehavior.Editable = false;
@@ -180,8 +178,7 @@ namespace SekreterTakipProgrami
             this.colSilindiMi.Name = "colSilindiMi";
             this.colSilindiMi.Visible = true;
             this.colSilindiMi.VisibleIndex = 1;
-            ToolStripItem[] items = new ToolStripItem[] { this.guncelleToolStripMenuItem, this.silToolStripMenuItem };
-            this.contextMenuStrip1.Items.AddRange(items);
+            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.guncelleToolStripMenuItem, this.silToolStripMenuItem });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.guncelleToolStripMenuItem.Name = "guncelleToolStripMenuItem";
             this.guncelleToolStripMenuItem.Text = "Güncelle";
