@@ -131,28 +131,28 @@ namespace SekreterTakipProgrami
         {
             // All four checks run before returning, so every missing field gets its error text at
             // once.
-            bool flag = false;
+            bool eksikVar = false;
             if (this.lookUpMusteri.EditValue == null)
             {
                 this.lookUpMusteri.ErrorText = "Müşteri Seçin";
-                flag = true;
+                eksikVar = true;
             }
             if (this.lookUpIsTur.EditValue == null)
             {
                 this.lookUpIsTur.ErrorText = "İş Türü Seçin";
-                flag = true;
+                eksikVar = true;
             }
             if (this.cmbSonuc.SelectedIndex < 0)
             {
                 this.cmbSonuc.ErrorText = "Sonuç Seçin";
-                flag = true;
+                eksikVar = true;
             }
             if (this.cmbGorusmeTur.SelectedIndex < 0)
             {
                 this.cmbGorusmeTur.ErrorText = "Görüşme Türü Seçin";
-                flag = true;
+                eksikVar = true;
             }
-            if (!flag)
+            if (!eksikVar)
             {
                 Gorusme gorusme = new Gorusme {
                     Aciklama = this.txtAciklama.Text,
@@ -193,9 +193,9 @@ namespace SekreterTakipProgrami
                         }
                         // The time goes through its short-time string, so seconds are dropped. For
                         // example, 14:35:20 becomes "14:35" and is stored as 14:35:00.
-                        gorusme.RandevuSaat = new TimeSpan?(TimeSpan.Parse(Convert.ToDateTime(this.timeEdit1.EditValue).ToShortTimeString()));
+                        gorusme.RandevuSaat = TimeSpan.Parse(Convert.ToDateTime(this.timeEdit1.EditValue).ToShortTimeString());
                         gorusme.RandevuNot = this.txtRandevuNot.Text.Trim();
-                        gorusme.RandevuTar = new DateTime?(Convert.ToDateTime(this.dateRandevuTar.EditValue));
+                        gorusme.RandevuTar = Convert.ToDateTime(this.dateRandevuTar.EditValue);
                     }
                 }
                 else
@@ -454,8 +454,8 @@ namespace SekreterTakipProgrami
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmGorusme));
-            SerializableAppearanceObject @object = new SerializableAppearanceObject();
-            SerializableAppearanceObject obj3 = new SerializableAppearanceObject();
+            SerializableAppearanceObject serializableAppearanceObject1 = new SerializableAppearanceObject();
+            SerializableAppearanceObject serializableAppearanceObject2 = new SerializableAppearanceObject();
             this.panelControl1 = new PanelControl();
             this.btnRaporla = new SimpleButton();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -714,7 +714,7 @@ namespace SekreterTakipProgrami
             this.txtAciklama.TabIndex = 4;
             this.lookUpIsTur.Location = new Point(92, 47);
             this.lookUpIsTur.Name = "lookUpIsTur";
-            this.lookUpIsTur.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo), new EditorButton(ButtonPredefines.Glyph, "", -1, true, true, false, ImageLocation.MiddleCenter, (Image) resources.GetObject("lookUpIsTur.Properties.Buttons"), new KeyShortcut(Keys.None), @object, "", null, null, true), new EditorButton(ButtonPredefines.Up) });
+            this.lookUpIsTur.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo), new EditorButton(ButtonPredefines.Glyph, "", -1, true, true, false, ImageLocation.MiddleCenter, (Image) resources.GetObject("lookUpIsTur.Properties.Buttons"), new KeyShortcut(Keys.None), serializableAppearanceObject1, "", null, null, true), new EditorButton(ButtonPredefines.Up) });
             this.lookUpIsTur.Properties.Columns.AddRange(new LookUpColumnInfo[] { new LookUpColumnInfo("IsTurID", "IsTurID", 20, FormatType.None, "", false, HorzAlignment.Default), new LookUpColumnInfo("Adi", "Adi") });
             this.lookUpIsTur.Properties.NullText = "";
             this.lookUpIsTur.Size = new Size(217, 22);
@@ -722,7 +722,7 @@ namespace SekreterTakipProgrami
             this.lookUpIsTur.ButtonClick += new ButtonPressedEventHandler(this.lookUpIsTur_ButtonClick);
             this.lookUpMusteri.Location = new Point(92, 5);
             this.lookUpMusteri.Name = "lookUpMusteri";
-            this.lookUpMusteri.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo), new EditorButton(ButtonPredefines.Glyph, "", -1, true, true, false, ImageLocation.MiddleCenter, (Image) resources.GetObject("lookUpMusteri.Properties.Buttons"), new KeyShortcut(Keys.None), obj3, "", null, null, true), new EditorButton(ButtonPredefines.Up) });
+            this.lookUpMusteri.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo), new EditorButton(ButtonPredefines.Glyph, "", -1, true, true, false, ImageLocation.MiddleCenter, (Image) resources.GetObject("lookUpMusteri.Properties.Buttons"), new KeyShortcut(Keys.None), serializableAppearanceObject2, "", null, null, true), new EditorButton(ButtonPredefines.Up) });
             this.lookUpMusteri.Properties.Columns.AddRange(new LookUpColumnInfo[] { new LookUpColumnInfo("MusteriID", "MusteriID", 20, FormatType.None, "", false, HorzAlignment.Default), new LookUpColumnInfo("Adi", "Adi"), new LookUpColumnInfo("Adres", 60, "Adres"), new LookUpColumnInfo("Grup", "Grup"), new LookUpColumnInfo("Tel", "Tel"), new LookUpColumnInfo("GSM", "GSM") });
             this.lookUpMusteri.Properties.NullText = "";
             this.lookUpMusteri.Properties.PopupWidth = 850;

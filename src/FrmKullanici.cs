@@ -55,23 +55,23 @@ namespace SekreterTakipProgrami
 
         private void btnKaydet_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool eksikVar = false;
             if (this.cmbFirma.Text.Trim() == "")
             {
                 this.cmbFirma.ErrorText = "Firma Girin";
-                flag = true;
+                eksikVar = true;
             }
             if (this.txtKullaniciAdi.Text.Trim() == "")
             {
                 this.txtKullaniciAdi.ErrorText = "Kullanıcı Adı Girin";
-                flag = true;
+                eksikVar = true;
             }
             if (this.txtSifre.Text.Trim() == "")
             {
                 this.txtSifre.ErrorText = "Şifre Girin";
-                flag = true;
+                eksikVar = true;
             }
-            if (flag)
+            if (eksikVar)
             {
                 return;
             }
